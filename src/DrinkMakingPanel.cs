@@ -38,6 +38,8 @@ public class DrinkMakingPanel : BasePanel
         // Cleared so the blender and DrinkingPanel only see a fruit picked in this visit. Both
         // parse it as an int, so a fruit must be chosen before blending.
         GameManager.Instance.fruitName = null;
+        // A rewarded video unlocks every fruit through RewardUser.
+        itemsToUnlcok = GameManager.Instance.fuitsDictionary;
         InitializeFruitArray();
 
     }

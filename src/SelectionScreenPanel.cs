@@ -96,6 +96,14 @@ public class SelectionScreenPanel : BasePanel
 
     }
 
+    /// <summary>
+    /// Next invokes this: it opens the activity of the card that the grid has centred.
+    /// </summary>
+    void SwitchPanel()
+    {
+        SwitchPanel(selectionGrid.GetComponent<UICenterOnChild>().centeredObject);
+    }
+
     public void ActiveCenterOnChild()
     {
         // Enabling UICenterOnChild makes the grid snap to its nearest child.
