@@ -104,7 +104,6 @@ namespace UnityEngine
 
         public static void SetString(string key, string value) { Values[key] = value; }
         public static string GetString(string key) { return Values.TryGetValue(key, out var value) ? value : ""; }
-        public static bool HasKey(string key) { return Values.ContainsKey(key); }
         public static void Save() { File.WriteAllLines(file, Values.Select(pair => pair.Key + "\t" + pair.Value)); }
     }
 
