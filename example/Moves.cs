@@ -99,7 +99,8 @@ public static class Moves
         return found;
     }
 
-    static IEnumerable<GameObject> Below(GameObject root)
+    /// <summary>Every object under root, shown or hidden, depth first.</summary>
+    public static IEnumerable<GameObject> Below(GameObject root)
     {
         foreach (Transform child in root.transform)
         {

@@ -61,9 +61,7 @@ public class GameNavigationController : Singleton<GameNavigationController>
         {
             return;
         }
-        HideAt(panelStack.Count - 1);
-        panelStack.RemoveAt(panelStack.Count - 1);
-        shownPanels.RemoveAt(shownPanels.Count - 1);
+        PopTop();
         ShowTop();
     }
 
@@ -74,11 +72,16 @@ public class GameNavigationController : Singleton<GameNavigationController>
     {
         while (panelStack.Count > 1 && panelStack[panelStack.Count - 1] != state)
         {
-            HideAt(panelStack.Count - 1);
-            panelStack.RemoveAt(panelStack.Count - 1);
-            shownPanels.RemoveAt(shownPanels.Count - 1);
+            PopTop();
         }
         ShowTop();
+    }
+
+    void PopTop()
+    {
+        HideAt(panelStack.Count - 1);
+        panelStack.RemoveAt(panelStack.Count - 1);
+        shownPanels.RemoveAt(shownPanels.Count - 1);
     }
 
     BasePanel Prefab(GameState state)

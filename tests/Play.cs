@@ -46,15 +46,7 @@ public class Play
     /// <summary>The named object of the top screen, shown or hidden.</summary>
     public GameObject Find(string name) { return Find(Top, name); }
 
-    public static GameObject Find(GameObject root, string name)
-    {
-        foreach (Transform child in root.transform)
-        {
-            var found = child.name == name ? child.gameObject : Find(child.gameObject, name);
-            if (found != null) return found;
-        }
-        return null;
-    }
+    public static GameObject Find(GameObject root, string name) { return Moves.Below(root).FirstOrDefault(go => go.name == name); }
 
     public bool Shown(string name) { return Find(name).activeInHierarchy; }
     public float Alpha(string name) { return Find(name).GetComponent<UITexture>().alpha; }
