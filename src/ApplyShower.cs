@@ -67,7 +67,7 @@ public class ApplyShower : MonoBehaviour
 			base.transform.parent.localScale = new Vector3(1f, 1f, 1f);
 			this.particle.worldVelocity = new Vector3(-0.5f, 0f, 0f);
 		}
-		if (other.gameObject.tag == "BodyShampu" && this.pressed)
+		if (other.gameObject.tag == "BodyShampu" && this.pressed && !this.showerDone)
 		{
 			this.progressBar2.transform.GetChild(0).gameObject.GetComponent<NeddleRotation>().enabled = true;
 			// 0.003 per step, so roughly 333 stay steps to fade the lather from alpha 1.

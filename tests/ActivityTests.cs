@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Linq;
 using UnityEngine;
@@ -84,7 +85,15 @@ public class ActivityTests
         play.Do("press BodySponge\nrub BodySponge BodyLather 4.1\nrelease BodySponge\nwait 2");
         Assert.True(play.Alpha("BodyLather") > 1f);
 
-        play.Do("press Shower\nrub Shower BodyLather 8\nrelease Shower");
+        play.Do("press Shower\nrub Shower BodyLather 8");
+        // One more stay step on the faded lather finishes the shower no second time.
+        var again = new StringWriter();
+        var console = Console.Out;
+        Console.SetOut(again);
+        play.Find("ShowerHead").SendMessage("OnTriggerStay", play.Find("BodyLather").GetComponent<Collider>());
+        Console.SetOut(console);
+        Assert.Equal("", again.ToString());
+        play.Do("release Shower");
         Assert.True(play.Alpha("BodyLather") < 0.0001f && play.Alpha("HairLather") < 0.0001f);
         Assert.True(play.Alpha("WaterDrops") > 1f);
         play.Do("wait 2.5\npress Towel\nrub Towel WaterDrops 4.5\nrelease Towel");
