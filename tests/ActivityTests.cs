@@ -1,4 +1,3 @@
-using System;
 using System.IO;
 using System.Linq;
 using UnityEngine;
@@ -87,12 +86,7 @@ public class ActivityTests
 
         play.Do("press Shower\nrub Shower BodyLather 8");
         // One more stay step on the faded lather finishes the shower no second time.
-        var again = new StringWriter();
-        var console = Console.Out;
-        Console.SetOut(again);
-        play.Find("ShowerHead").SendMessage("OnTriggerStay", play.Find("BodyLather").GetComponent<Collider>());
-        Console.SetOut(console);
-        Assert.Equal("", again.ToString());
+        Assert.Equal("", play.Do(() => play.Find("ShowerHead").SendMessage("OnTriggerStay", play.Find("BodyLather").GetComponent<Collider>())));
         play.Do("release Shower");
         Assert.True(play.Alpha("BodyLather") < 0.0001f && play.Alpha("HairLather") < 0.0001f);
         Assert.True(play.Alpha("WaterDrops") > 1f);

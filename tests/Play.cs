@@ -22,14 +22,17 @@ public class Play
     }
 
     /// <summary>Runs the moves, one a line, and returns what the game printed; no script may fail.</summary>
-    public string Do(string moves)
+    public string Do(string moves) { return Do(() => { foreach (var line in moves.Split('\n')) Moves.Run(line); }); }
+
+    /// <summary>Runs a step the moves can't make, and returns what the game printed; no script may fail.</summary>
+    public string Do(Action step)
     {
         var output = new StringWriter();
         var console = Console.Out;
         Console.SetOut(output);
         try
         {
-            foreach (var line in moves.Split('\n')) Moves.Run(line);
+            step();
         }
         finally
         {
