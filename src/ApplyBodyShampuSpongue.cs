@@ -24,13 +24,13 @@ public class ApplyBodyShampuSpongue : MonoBehaviour
 				this.progressBar2.SetActive(true);
 				this.isProgressBar = true;
 			}
-			Singleton<SoundManager>.Instance.PlayCreamApplySound();
+			SoundManager.Instance.PlayCreamApplySound();
 			this.guesture.SetActive(false);
 			this.pressed = true;
 		}
 		else
 		{
-			Singleton<SoundManager>.Instance.StopInGameLoop();
+			SoundManager.Instance.StopInGameLoop();
 			this.pressed = false;
 		}
 	}
@@ -45,7 +45,7 @@ public class ApplyBodyShampuSpongue : MonoBehaviour
 			other.gameObject.GetComponent<UITexture>().alpha += 0.005f;
 			if (other.gameObject.GetComponent<UITexture>().alpha > 1f)
 			{
-				Singleton<SoundManager>.Instance.StopInGameLoop();
+				SoundManager.Instance.StopInGameLoop();
 				this.progressBar.transform.parent.gameObject.SetActive(false);
 				this.progressBar2.SetActive(false);
 				// The second TweenPosition on the bottle is taken to be its entry tween; reversing

@@ -24,13 +24,13 @@ public class ApplyHairShampuSpongue : MonoBehaviour
 				this.progressBar2.SetActive(true);
 				this.isProgressBar = true;
 			}
-			Singleton<SoundManager>.Instance.PlayCreamApplySound();
+			SoundManager.Instance.PlayCreamApplySound();
 			this.guesture.SetActive(false);
 			this.pressed = true;
 		}
 		else
 		{
-			Singleton<SoundManager>.Instance.StopInGameLoop();
+			SoundManager.Instance.StopInGameLoop();
 			this.pressed = false;
 		}
 	}
@@ -44,7 +44,7 @@ public class ApplyHairShampuSpongue : MonoBehaviour
 			other.gameObject.GetComponent<UITexture>().alpha += 0.005f;
 			if (other.gameObject.GetComponent<UITexture>().alpha > 1f)
 			{
-				Singleton<SoundManager>.Instance.StopInGameLoop();
+				SoundManager.Instance.StopInGameLoop();
 				this.progressBar.transform.parent.gameObject.SetActive(false);
 				this.progressBar2.SetActive(false);
 				this.hairShampuBottle.gameObject.GetComponents<TweenPosition>()[1].PlayReverse();

@@ -55,7 +55,7 @@ public class ApplyMeasurementTap : MonoBehaviour
 		this.measurementTapOnScreen.transform.GetChild(0).gameObject.SetActive(false);
 		this.tap.SetActive(true);
 		base.transform.parent.gameObject.GetComponents<TweenPosition>()[1].PlayForward();
-		Singleton<SoundManager>.Instance.PlayMeasurementSound();
+		SoundManager.Instance.PlayMeasurementSound();
 		// Adds 0.015 every 0.03 s; crossing 0.6 takes 41 ticks, about 1.2 s.
 		base.InvokeRepeating("FillTap", 0.03f, 0.03f);
 	}
@@ -65,7 +65,7 @@ public class ApplyMeasurementTap : MonoBehaviour
 		this.tap.GetComponent<UITexture>().fillAmount += 0.015f;
 		if (this.tap.GetComponent<UITexture>().fillAmount > 0.6f)
 		{
-			Singleton<SoundManager>.Instance.StopInGameLoop();
+			SoundManager.Instance.StopInGameLoop();
 			// CancelInvoke with no arguments cancels every pending Invoke on this behaviour.
 			// StopMeasuring is therefore scheduled after it.
 			base.CancelInvoke();

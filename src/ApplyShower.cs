@@ -16,7 +16,7 @@ public class ApplyShower : MonoBehaviour
 
 	public void OnParentPressed()
 	{
-		Singleton<SoundManager>.Instance.PlayShowerSound();
+		SoundManager.Instance.PlayShowerSound();
 		this.particle.emit = true;
 		if (!this.showerDone)
 		{
@@ -24,12 +24,12 @@ public class ApplyShower : MonoBehaviour
 		}
 		// The flag lives on GameManager, not on this instance, so the bar is reset to zero only
 		// once per session state.
-		if (!Singleton<GameManager>.Instance.showerProgressBar)
+		if (!GameManager.Instance.showerProgressBar)
 		{
 			this.progressBar.transform.parent.gameObject.SetActive(true);
 			this.progressBar.gameObject.GetComponent<UIProgressBar>().value = 0f;
 			this.progressBar2.SetActive(true);
-			Singleton<GameManager>.Instance.showerProgressBar = true;
+			GameManager.Instance.showerProgressBar = true;
 		}
 		this.showerOnTable.SetActive(false);
 		this.showerOnScreen.SetActive(true);
@@ -39,7 +39,7 @@ public class ApplyShower : MonoBehaviour
 
 	public void OnParentRelease()
 	{
-		Singleton<SoundManager>.Instance.StopInGameLoop();
+		SoundManager.Instance.StopInGameLoop();
 		this.progressBar2.transform.GetChild(0).gameObject.GetComponent<NeddleRotation>().enabled = false;
 		this.particle.emit = false;
 		// Before completion, releasing swaps back to the table sprite. After completion the sprite
@@ -85,7 +85,7 @@ public class ApplyShower : MonoBehaviour
 				base.transform.parent.gameObject.GetComponent<BoxCollider>().enabled = false;
 				base.transform.parent.gameObject.GetComponent<UIDragObject>().enabled = false;
 				this.showerDone = true;
-				Singleton<SoundManager>.Instance.StopInGameLoop();
+				SoundManager.Instance.StopInGameLoop();
 				this.progressBar.transform.parent.gameObject.SetActive(false);
 				this.progressBar2.SetActive(false);
 				EmitShineParticles.Instance.EmitTheParticles();
@@ -114,12 +114,12 @@ public class ApplyShower : MonoBehaviour
 	public void NoteTheStartingPosition()
 	{
 		// Uses a GameManager flag, so the resting position is recorded only once.
-		if (!Singleton<GameManager>.Instance.showerStartingposition)
+		if (!GameManager.Instance.showerStartingposition)
 		{
 			Debug.Log("2 times");
 			this.startingPosition.transform.localPosition = base.transform.parent.localPosition;
 			base.transform.parent.gameObject.GetComponent<ToolController>().enabled = true;
-			Singleton<GameManager>.Instance.showerStartingposition = true;
+			GameManager.Instance.showerStartingposition = true;
 		}
 	}
 

@@ -67,7 +67,7 @@ public class ApplyStethoScope : MonoBehaviour
 			this.redCircle.gameObject.GetComponent<UIProgressBar>().value = 0f;
 			this.isProgressBar = true;
 		}
-		Singleton<SoundManager>.Instance.PlayStethoScopeSound();
+		SoundManager.Instance.PlayStethoScopeSound();
 		// 0.005 every 0.02 s; passing 0.999 takes about 200 ticks, roughly 4 s.
 		base.InvokeRepeating("FillProgressBar", 0.001f, 0.02f);
 	}
@@ -77,7 +77,7 @@ public class ApplyStethoScope : MonoBehaviour
 		this.redCircle.gameObject.GetComponent<UIProgressBar>().value += 0.005f;
 		if (this.redCircle.gameObject.GetComponent<UIProgressBar>().value > 0.999f)
 		{
-			Singleton<SoundManager>.Instance.StopInGameLoop();
+			SoundManager.Instance.StopInGameLoop();
 			// Cancels every pending Invoke on this behaviour, including the repeating fill, before
 			// DeActiveProgressBar is scheduled.
 			base.CancelInvoke();

@@ -61,7 +61,7 @@ public class ApplyThermometer : MonoBehaviour
 			this.progressBar.gameObject.GetComponent<UIProgressBar>().value = 0f;
 			this.isProgressBar = true;
 		}
-		Singleton<SoundManager>.Instance.PlayThermometerSound();
+		SoundManager.Instance.PlayThermometerSound();
 		// 0.005 per 0.02 s tick, so about 200 ticks, around 4 s, to exceed 0.999.
 		base.InvokeRepeating("FillProgressBar", 0.001f, 0.02f);
 	}
@@ -71,7 +71,7 @@ public class ApplyThermometer : MonoBehaviour
 		this.progressBar.gameObject.GetComponent<UIProgressBar>().value += 0.005f;
 		if (this.progressBar.gameObject.GetComponent<UIProgressBar>().value > 0.999f)
 		{
-			Singleton<SoundManager>.Instance.StopInGameLoop();
+			SoundManager.Instance.StopInGameLoop();
 			// CancelInvoke clears all pending Invokes, so the follow-up Invoke must come after it.
 			base.CancelInvoke();
 			base.transform.parent.gameObject.GetComponent<ToolController>().enabled = true;

@@ -18,7 +18,7 @@ public class ApplyTowel : MonoBehaviour
 	{
 		if (isPressed)
 		{
-			Singleton<SoundManager>.Instance.PlayTowelSound();
+			SoundManager.Instance.PlayTowelSound();
 			if (!this.towelDone)
 			{
 				this.guesture.SetActive(false);
@@ -37,7 +37,7 @@ public class ApplyTowel : MonoBehaviour
 		}
 		else
 		{
-			Singleton<SoundManager>.Instance.StopInGameLoop();
+			SoundManager.Instance.StopInGameLoop();
 			this.progressBar2.transform.GetChild(0).gameObject.GetComponent<NeddleRotation>().enabled = false;
 			if (!this.towelDone)
 			{
@@ -59,7 +59,7 @@ public class ApplyTowel : MonoBehaviour
 			other.gameObject.GetComponent<UITexture>().alpha -= 0.005f;
 			if (other.gameObject.GetComponent<UITexture>().alpha < 0.0001f)
 			{
-				Singleton<SoundManager>.Instance.StopInGameLoop();
+				SoundManager.Instance.StopInGameLoop();
 				this.progressBar2.transform.GetChild(0).gameObject.GetComponent<NeddleRotation>().enabled = false;
 				this.towelDone = true;
 				this.guesture.SetActive(false);
