@@ -9,7 +9,7 @@ using UnityEngine;
 public class DrinkMakingPanel : BasePanel
 {
 
-    Dictionary<string, BaseItem> itemsToUnlcok;
+    Dictionary<string, BaseItem> itemsToUnlock;
     public GameObject[] screenItems;
     public GameObject[] tableItems;
     public GameObject nextButton;
@@ -39,20 +39,20 @@ public class DrinkMakingPanel : BasePanel
         // parse it as an int, so a fruit must be chosen before blending.
         GameManager.Instance.fruitName = null;
         // A rewarded video unlocks every fruit through RewardUser.
-        itemsToUnlcok = GameManager.Instance.fuitsDictionary;
+        itemsToUnlock = GameManager.Instance.fruitsDictionary;
         InitializeFruitArray();
 
     }
 
     /// <summary>
-    /// fruitsInGrid must be in the same order as the keys of fuitsDictionary and hold at least as
+    /// fruitsInGrid must be in the same order as the keys of fruitsDictionary and hold at least as
     /// many cells. Child 0 is hidden for entries failing ValidateItem.
     /// </summary>
     public void InitializeFruitArray() {
         int i = 0;
-        foreach (String key in GameManager.Instance.fuitsDictionary.Keys)
+        foreach (String key in GameManager.Instance.fruitsDictionary.Keys)
         {
-            if (!GameManager.Instance.fuitsDictionary[key].ValidateItem())
+            if (!GameManager.Instance.fruitsDictionary[key].ValidateItem())
             {
                 fruitsInGrid[i].transform.GetChild(0).gameObject.SetActive(false);
             }
@@ -151,8 +151,8 @@ public class DrinkMakingPanel : BasePanel
         milk.gameObject.GetComponent<UI2DSpriteAnimation>().enabled = true;
         fruit.PlayForward();
         salt.PlayForward();
-        int fruitName = int.Parse(GameManager.Instance.fruitName);
-        Shake.to = ShakeColors[fruitName];
+        int fruitIndex = int.Parse(GameManager.Instance.fruitName);
+        Shake.to = ShakeColors[fruitIndex];
         Shake.PlayForward();
         Invoke("StopShaking",5f);
 
@@ -173,9 +173,9 @@ public class DrinkMakingPanel : BasePanel
 
 
     public void RewardUser() {
-        foreach (String key in itemsToUnlcok.Keys)
+        foreach (String key in itemsToUnlock.Keys)
         {
-            itemsToUnlcok[key].SaveData();
+            itemsToUnlock[key].SaveData();
 
         }
 

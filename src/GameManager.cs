@@ -13,7 +13,7 @@ public class GameManager : Singleton<GameManager>
     public bool FourthScenePlayed;
     public int selectedPanelIndex;
     public string fruitName;
-    public Dictionary<string, BaseItem> fuitsDictionary;
+    public Dictionary<string, BaseItem> fruitsDictionary;
     public bool showerStartingposition;
     public bool showerProgressBar;
     public bool isSuitCase;
@@ -24,6 +24,6 @@ public class GameManager : Singleton<GameManager>
 
     void Awake()
     {
-        fuitsDictionary = DataProvider.GetFruitsDictionary();
+        fruitsDictionary = DataProvider.GetFruitsDictionary();
     }
 }
